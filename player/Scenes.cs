@@ -1,0 +1,54 @@
+// The host's scene table (build scenes 0-7) and Resources prefabs, built from the game scripts and
+// blank placeholder sprites.
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+public static class Scenes {
+
+	static GameObject Make(string name, Transform parent, float x, float y, params Type[] components) {
+		var go = new GameObject(name);
+		go.transform.position = new Vector3(x, y, 0);
+		go.transform.parent = parent;
+		foreach (var type in components) go.AddComponent(type);
+		return go;
+	}
+
+	static Transform MainCamera(Type script) => Make("Main Camera", null, 0, 0, typeof(Camera), script).transform;
+
+	/// Blank 1x1 buttons under a camera, side by side; each holds the script of its name.
+	static void Buttons(Transform camera, params string[] names) {
+		for (int i = 0; i < names.Length; i++) {
+			Make(names[i], camera, camera.position.x + 1.5f * i - 4, camera.position.y,
+				typeof(Renderer), typeof(BoxCollider2D), typeof(AudioSource), typeof(DecafManager).Assembly.GetType(names[i]));
+		}
+	}
+
+	public static void Build(int index) {
+		switch (index) {
+			case 0:
+				MainCamera(typeof(PreloadCamera));
+				break;
+			case 1:
+				Buttons(MainCamera(typeof(WelcomeCamera)), "btnPlay", "btnLeaderboardScene", "btnShare", "btnTool", "GPlusSignin", "GPlusSignout", "GPlusConnecting");
+				break;
+		}
+	}
+
+	public static GameObject Prefab(string path) {
+		string name = path.Substring(path.LastIndexOf('/') + 1);
+		switch (path) {
+			case "Screen/Tools/Tools":
+				return Screen(name, "btnSoundOn", "btnSoundOff", "btnMusicOn", "btnMusicOff", "btnClose");
+			case "Screen/Quit/Quit":
+				return Screen(name, "Quit_btnClose", "Quit_btnQuit");
+		}
+		return null;
+	}
+
+	static GameObject Screen(string name, params string[] buttons) {
+		var camera = Make(name, null, 0, 0, typeof(Camera)).transform;
+		Buttons(camera, buttons);
+		return camera.gameObject;
+	}
+}

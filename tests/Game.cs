@@ -1,0 +1,31 @@
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// Runs the start as the program does, on typed commands, and keeps what it prints.
+public class Game {
+	public readonly List<string> lines = new List<string>();
+
+	public Game(bool android = false) {
+		typeof(DecafManager).TypeInitializer.Invoke(null, null);
+		Engine.output = lines.Add;
+		Program.Start(android);
+	}
+
+	public Game Do(params string[] commands) {
+		foreach (var c in commands) Program.Command(c);
+		return this;
+	}
+
+	/// The seconds at which the line was printed, failing when it was not.
+	public float At(string text) {
+		var line = lines.FirstOrDefault(l => l.Substring(l.IndexOf(' ') + 1) == text);
+		Assert.True(line != null, "not printed: " + text + "\n" + string.Join("\n", lines));
+		return float.Parse(line.Substring(0, line.IndexOf(' ')), System.Globalization.CultureInfo.InvariantCulture);
+	}
+
+	public bool Has(string text) => lines.Any(l => l.Substring(l.IndexOf(' ') + 1) == text);
+}
