@@ -32,6 +32,23 @@ public static class Scenes {
 			case 1:
 				Buttons(MainCamera(typeof(WelcomeCamera)), "btnPlay", "btnLeaderboardScene", "btnShare", "btnTool", "GPlusSignin", "GPlusSignout", "GPlusConnecting");
 				break;
+			case 3:
+				MainCamera(typeof(GameoverCamera));
+				break;
+			case 4:
+				Buttons(MainCamera(typeof(GameoverCameraReplay)), "btnPlay", "btnLeaderboardScene", "btnShare", "btnTool");
+				Make("Score", null, 0, 2, typeof(GUIText), typeof(GameoverScore));
+				Make("Maxscore", null, 0, 3, typeof(GUIText), typeof(GameoverMaxscore));
+				break;
+			case 5:
+				Make("LoadNextLevel", null, 0, 0, typeof(LoadNextLevel));
+				break;
+			case 6:
+				Make("LoadGame", null, 0, 0, typeof(LoadGame));
+				break;
+			case 7:
+				Buttons(MainCamera(typeof(LeaderboardCamera)), "btnLeaderboardHS", "btnLeaderboardAHS", "btnAchievements", "btnCloseLeaderboard");
+				break;
 		}
 	}
 
