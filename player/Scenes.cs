@@ -17,11 +17,13 @@ public static class Scenes {
 	static Transform MainCamera(Type script) => Make("Main Camera", null, 0, 0, typeof(Camera), script).transform;
 
 	/// Blank 1x1 buttons under a camera, side by side; each holds the script of its name.
-	static void Buttons(Transform camera, params string[] names) {
+	static GameObject Buttons(Transform camera, params string[] names) {
+		GameObject button = null;
 		for (int i = 0; i < names.Length; i++) {
-			Make(names[i], camera, camera.position.x + 1.5f * i - 4, camera.position.y,
+			button = Make(names[i], camera, camera.position.x + 1.5f * i - 4, camera.position.y,
 				typeof(Renderer), typeof(BoxCollider2D), typeof(AudioSource), typeof(DecafManager).Assembly.GetType(names[i]));
 		}
+		return button;
 	}
 
 	public static void Build(int index) {
@@ -31,6 +33,21 @@ public static class Scenes {
 				break;
 			case 1:
 				Buttons(MainCamera(typeof(WelcomeCamera)), "btnPlay", "btnLeaderboardScene", "btnShare", "btnTool", "GPlusSignin", "GPlusSignout", "GPlusConnecting");
+				break;
+			case 2:
+				var camera = MainCamera(typeof(GameCamera));
+				var tool = Buttons(camera, "btnTool");
+				tool.transform.position = new Vector3(0, 4, 0);
+				Make("Countdown", null, 0, 0, typeof(GUIText), typeof(AudioSource), typeof(AudioSource), typeof(AudioSource), typeof(CountdownScript));
+				Make("Score", null, 0, 0, typeof(GUIText), typeof(GameScoreScript));
+				Make("Level", null, 0, 0, typeof(GUIText), typeof(LevelScript));
+				Make("Debug", null, 0, 0, typeof(GUIText), typeof(DebugScript));
+				Make("Background", null, 0, 0, typeof(Renderer), typeof(BackgroundCamera));
+				Make("Spawn", null, 0, 0, typeof(SpawnScript));
+				var preso = Make("Preso", null, -6, 0, typeof(Renderer), typeof(BoxCollider2D), typeof(Rigidbody2D), typeof(Animator), typeof(AudioSource), typeof(AudioSource), typeof(PresoScript));
+				preso.rigidbody2D.mass = 6.5f;
+				preso.rigidbody2D.gravityScale = 2;
+				preso.GetComponent<PresoScript>().noTouchZone = tool;
 				break;
 			case 3:
 				MainCamera(typeof(GameoverCamera));
@@ -59,9 +76,20 @@ public static class Scenes {
 				return Screen(name, "btnSoundOn", "btnSoundOff", "btnMusicOn", "btnMusicOff", "btnClose");
 			case "Screen/Quit/Quit":
 				return Screen(name, "Quit_btnClose", "Quit_btnQuit");
+			case "Prefabs/Wall":
+				var wall = Make(name, null, 0, 0, typeof(BoxCollider2D));
+				wall.tag = "Pared";
+				return wall;
 		}
-		return null;
+		if (!name.StartsWith("Floor-") || !floorHeights.TryGetValue(name.Split('-')[1], out float height)) return Make(name, null, 0, 0, typeof(Renderer));
+		// Each floor's top stands 0.05 above the top of the wall SpawnScript gives its step.
+		var floor = Make(name, null, 0, 0, typeof(Renderer), typeof(BoxCollider2D));
+		floor.layer = 12;
+		floor.renderer.size = floor.collider2D.size = new Vector2(1, height);
+		return floor;
 	}
+
+	static readonly Dictionary<string, float> floorHeights = new Dictionary<string, float> { { "Small", 1.5f }, { "Medium", 2.6f }, { "Big", 3.6f } };
 
 	static GameObject Screen(string name, params string[] buttons) {
 		var camera = Make(name, null, 0, 0, typeof(Camera)).transform;

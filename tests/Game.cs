@@ -27,5 +27,8 @@ public class Game {
 		return float.Parse(line.Substring(0, line.IndexOf(' ')), System.Globalization.CultureInfo.InvariantCulture);
 	}
 
+	/// The build scenes loaded so far, in order, e.g. "0 1 6 2".
+	public string Scenes => string.Join(" ", lines.Where(l => l.Split(' ')[1] == "scene").Select(l => l.Split(' ')[2]));
+
 	public bool Has(string text) => lines.Any(l => l.Substring(l.IndexOf(' ') + 1) == text);
 }

@@ -67,7 +67,7 @@ public class MenuTests {
 		DecafManager.lifes = 1;
 		DecafManager.setLevel(3);
 		game.Do("tap btnPlay", "wait 0.1");
-		Assert.True(game.At("scene 6") < game.At("scene 2"));
+		Assert.Equal("0 1 6 2", game.Scenes);
 		Assert.Equal(3, DecafManager.lifes);
 		Assert.Equal(0, DecafManager.getLevel());
 	}
@@ -78,7 +78,7 @@ public class MenuTests {
 		DecafManager.setLevel(2);
 		Application.LoadLevel(3);
 		game.Do("wait 0.1");
-		Assert.True(game.At("scene 3") < game.At("scene 4"));
+		Assert.Equal("0 3 4", game.Scenes);
 	}
 
 	[Fact]
@@ -91,14 +91,14 @@ public class MenuTests {
 		game.At("Maxscore: High Score\\n0 / N/A\\nHigh Accumulated Score\\n0 / N/A");
 		game.Do("key Escape", "wait 0.1", "tap Quit_btnClose", "wait 0.1", "tap btnPlay", "wait 0.1");
 		game.At("quitScreen in front");
-		Assert.True(game.At("btnPlay plays sound 0") < game.At("scene 2"));
+		game.At("btnPlay plays sound 0");
+		Assert.Equal("0 4 6 2", game.Scenes);
 	}
 
 	[Fact]
 	public void LeaderboardSceneClosesByButtonOrEscape() {
 		var game = new Game().Do("wait 1.1", "tap btnLeaderboardScene", "wait 0.1");
 		game.Do("tap btnCloseLeaderboard", "wait 0.1", "tap btnLeaderboardScene", "wait 0.1", "key Escape", "wait 0.1");
-		Assert.Equal(3, game.lines.FindAll(l => l.EndsWith(" scene 1")).Count);
-		Assert.Equal(2, game.lines.FindAll(l => l.EndsWith(" scene 7")).Count);
+		Assert.Equal("0 1 7 1 7 1", game.Scenes);
 	}
 }
