@@ -27,6 +27,15 @@ public class Game {
 		return float.Parse(line.Substring(0, line.IndexOf(' ')), System.Globalization.CultureInfo.InvariantCulture);
 	}
 
+	/// Each text was printed, after the one before it.
+	public void InOrder(params string[] texts) {
+		int next = 0;
+		foreach (var text in texts) {
+			next = lines.FindIndex(next, l => l.Substring(l.IndexOf(' ') + 1) == text) + 1;
+			Assert.True(next > 0, "not printed in order: " + text + "\n" + string.Join("\n", lines));
+		}
+	}
+
 	/// The build scenes loaded so far, in order, e.g. "0 1 6 2".
 	public string Scenes => string.Join(" ", lines.Where(l => l.Split(' ')[1] == "scene").Select(l => l.Split(' ')[2]));
 

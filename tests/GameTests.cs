@@ -24,7 +24,7 @@ public class GameTests {
 		Assert.Equal(three + 1, game.At("Countdown: 1"), 2);
 		Assert.Equal(three + 1.5f, game.At("Countdown: run for your freedom!\\n\\n\\n\\n"), 2);
 		Assert.Equal(3, game.lines.Count(l => l.EndsWith("Countdown plays sound 0")));
-		Assert.True(game.At("Countdown plays sound 1") < game.At("Countdown plays sound 2"));
+		game.InOrder("Countdown plays sound 1", "Countdown plays sound 2");
 		game.At("Countdown volume 0");
 		game.At("Countdown unmuted");
 		Assert.Null(GameObject.Find("Mascara(Clone)"));
@@ -54,9 +54,7 @@ public class GameTests {
 	[Fact]
 	public void RunnerRunsAndJumpsOnButtonOrTapWhileTheCameraFollowsAndTheHudCounts() {
 		var game = Play().Do("wait 2.5", "button Jump", "wait 1.2");
-		float jump = game.At("Preso plays sound 0");
-		var after = game.lines.Where(l => float.Parse(l.Split(' ')[0]) >= jump && l.Contains("Preso animation")).Select(l => l.Split(' ').Last()).ToArray();
-		Assert.Equal(new[] { "aSaltar", "aCaer", "aCorrer" }, after);
+		game.InOrder("Preso plays sound 0", "Preso animation aSaltar", "Preso animation aCaer", "Preso animation aCorrer");
 		Assert.True(Preso.position.x > 0);
 		Assert.Equal(DecafManager.presoPos.x + 4, GameObject.Find("Main Camera").transform.position.x);
 		Assert.True(GameObject.Find("Background").renderer.material.mainTextureOffset.x > 0.4f);
@@ -71,7 +69,7 @@ public class GameTests {
 	[Fact]
 	public void WallKillsTheRunnerTakingALifeAndAfterTheLastTheGameIsOver() {
 		var game = Play().Do("wait 4");
-		Assert.True(game.At("Preso hidden") <= game.At("Preso plays sound 1"));
+		game.InOrder("Preso hidden", "Preso plays sound 1");
 		Assert.NotNull(GameObject.Find("Preso.Muriendo(Clone)"));
 		game.Do("wait 2");
 		Assert.Equal(2, DecafManager.lifes);
