@@ -17,7 +17,6 @@ public static class Program {
 
 	public static void Command(string line) {
 		string[] word = line.Trim().Split(' ', 2);
-		GameObject target = word.Length > 1 ? GameObject.Find(word[1]) : null;
 		switch (word[0]) {
 			case "wait":
 				float end = Time.realtimeSinceStartup + float.Parse(word[1], CultureInfo.InvariantCulture);
@@ -29,8 +28,8 @@ public static class Program {
 			case "button":
 				Input.buttons.Add(word[1]);
 				break;
-			case "tap" when target != null:
-				Input.tap = ScreenPoint(target);
+			case "tap" when GameObject.Find(word[1]) != null:
+				Input.tap = ScreenPoint(GameObject.Find(word[1]));
 				break;
 			default:
 				Console.Error.WriteLine("not understood: " + line);

@@ -16,14 +16,13 @@ public static class Scenes {
 
 	static Transform MainCamera(Type script) => Make("Main Camera", null, 0, 0, typeof(Camera), script).transform;
 
-	/// Blank 1x1 buttons under a camera, side by side; each holds the script of its name.
-	static GameObject Buttons(Transform camera, params string[] names) {
-		GameObject button = null;
-		for (int i = 0; i < names.Length; i++) {
-			button = Make(names[i], camera, camera.position.x + 1.5f * i - 4, camera.position.y,
-				typeof(Renderer), typeof(BoxCollider2D), typeof(AudioSource), typeof(DecafManager).Assembly.GetType(names[i]));
-		}
-		return button;
+	/// A blank 1x1 button at (x, y) from its camera, holding the script of its name.
+	static GameObject Button(string name, Transform camera, float x, float y) =>
+		Make(name, camera, camera.position.x + x, camera.position.y + y,
+			typeof(Renderer), typeof(BoxCollider2D), typeof(AudioSource), typeof(DecafManager).Assembly.GetType(name));
+
+	static void Buttons(Transform camera, params string[] names) {
+		for (int i = 0; i < names.Length; i++) Button(names[i], camera, 1.5f * i - 4, 0);
 	}
 
 	public static void Build(int index) {
@@ -36,8 +35,7 @@ public static class Scenes {
 				break;
 			case 2:
 				var camera = MainCamera(typeof(GameCamera));
-				var tool = Buttons(camera, "btnTool");
-				tool.transform.position = new Vector3(0, 4, 0);
+				var tool = Button("btnTool", camera, 0, 4);
 				Make("Countdown", null, 0, 0, typeof(GUIText), typeof(AudioSource), typeof(AudioSource), typeof(AudioSource), typeof(CountdownScript));
 				Make("Score", null, 0, 0, typeof(GUIText), typeof(GameScoreScript));
 				Make("Level", null, 0, 0, typeof(GUIText), typeof(LevelScript));

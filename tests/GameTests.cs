@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using UnityEngine;
@@ -43,9 +44,10 @@ public class GameTests {
 		var starts = tiles.Where(g => g.name.Contains("-L(")).ToList();
 		var walls = Engine.scene.Where(g => g.tag == "Pared").ToList();
 		Assert.Equal(starts.Count, walls.Count);
+		var steps = new Dictionary<string, float> { { "Small", 0 }, { "Medium", 2.5f }, { "Big", 3.5f } };
 		foreach (var wall in walls) {
-			var first = starts.Single(g => System.Math.Abs(g.transform.position.x - 0.5f - 0.02f - wall.transform.position.x) < 0.001f);
-			Assert.Equal(first.collider2D.size.y - 0.1f, wall.collider2D.size.y + (first.name.Contains("Small") ? 1.4f : 0), 3);
+			var first = starts.Single(g => System.Math.Abs(g.transform.position.x - 0.52f - wall.transform.position.x) < 0.001f);
+			Assert.Equal(steps[first.name.Split('-')[1]], wall.collider2D.size.y);
 		}
 		Assert.Equal(-4.5f, GameObject.Find("Floor-Start(Clone)").transform.position.x);
 		Assert.Equal(DecafManager.nextLevelDelta + 3.5f, GameObject.Find("Floor-End(Clone)").transform.position.x);
@@ -98,13 +100,12 @@ public class GameTests {
 		var game = Play().Do("wait 2.4", "key Escape", "wait 0.1");
 		float x = Preso.position.x;
 		game.Do("wait 0.5");
-		game.At("quitScreen in front");
 		Assert.Equal(x, Preso.position.x);
 		Assert.Equal("", GameObject.Find("Score").guiText.text);
 		Assert.Equal("", GameObject.Find("Level").guiText.text);
 		game.Do("tap Quit_btnClose", "wait 0.1");
 		Assert.True(Preso.position.x > x);
-		game.At("Countdown muted");
+		game.InOrder("Countdown unmuted", "quitScreen in front", "Countdown muted", "Main Camera in front", "Countdown unmuted");
 	}
 
 	[Fact]

@@ -75,7 +75,6 @@ public class MenuTests {
 	[Fact]
 	public void GameOverShowsTheInterstitialWhoseReturnLoadsTheGameOverScreen() {
 		var game = new Game();
-		DecafManager.setLevel(2);
 		Application.LoadLevel(3);
 		game.Do("wait 0.1");
 		Assert.Equal("0 3 4", game.Scenes);
