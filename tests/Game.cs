@@ -22,7 +22,7 @@ public class Game {
 
 	/// The seconds at which the line was printed, failing when it was not.
 	public float At(string text) {
-		var line = lines.FirstOrDefault(l => l.Substring(l.IndexOf(' ') + 1) == text);
+		var line = lines.FirstOrDefault(l => Text(l) == text);
 		Assert.True(line != null, "not printed: " + text + "\n" + string.Join("\n", lines));
 		return float.Parse(line.Substring(0, line.IndexOf(' ')), System.Globalization.CultureInfo.InvariantCulture);
 	}
@@ -31,7 +31,7 @@ public class Game {
 	public void InOrder(params string[] texts) {
 		int next = 0;
 		foreach (var text in texts) {
-			next = lines.FindIndex(next, l => l.Substring(l.IndexOf(' ') + 1) == text) + 1;
+			next = lines.FindIndex(next, l => Text(l) == text) + 1;
 			Assert.True(next > 0, "not printed in order: " + text + "\n" + string.Join("\n", lines));
 		}
 	}
@@ -39,5 +39,8 @@ public class Game {
 	/// The build scenes loaded so far, in order, e.g. "0 1 6 2".
 	public string Scenes => string.Join(" ", lines.Where(l => l.Split(' ')[1] == "scene").Select(l => l.Split(' ')[2]));
 
-	public bool Has(string text) => lines.Any(l => l.Substring(l.IndexOf(' ') + 1) == text);
+	public bool Has(string text) => lines.Any(l => Text(l) == text);
+
+	/// A printed line without its leading seconds.
+	static string Text(string line) => line.Substring(line.IndexOf(' ') + 1);
 }

@@ -23,9 +23,6 @@ namespace UnityEngine {
 
 		/// Starts afresh at build scene 0, with the host's scene table and Resources prefabs.
 		public static void Start(RuntimePlatform platform, Action<int> sceneTable, Func<string, GameObject> prefabTable) {
-			foreach (var g in scene) g.inScene = false;
-			scene.Clear();
-			waiting.Clear();
 			Resources.loaded.Clear();
 			Input.Clear();
 			real = fixedTime = 0;
