@@ -34,18 +34,17 @@ public static class Scenes {
 				Buttons(MainCamera(typeof(WelcomeCamera)), "btnPlay", "btnLeaderboardScene", "btnShare", "btnTool", "GPlusSignin", "GPlusSignout", "GPlusConnecting");
 				break;
 			case 2:
-				var camera = MainCamera(typeof(GameCamera));
-				var tool = Button("btnTool", camera, 0, 4);
+				// Preso comes first, so that its Update reads a tap on btnTool before btnTool's brings the tool screen in front.
+				var preso = Make("Preso", null, -6, 0, typeof(Renderer), typeof(BoxCollider2D), typeof(Rigidbody2D), typeof(Animator), typeof(AudioSource), typeof(AudioSource), typeof(PresoScript));
+				preso.rigidbody2D.mass = 6.5f;
+				preso.rigidbody2D.gravityScale = 2;
+				preso.GetComponent<PresoScript>().noTouchZone = Button("btnTool", MainCamera(typeof(GameCamera)), 0, 4);
 				Make("Countdown", null, 0, 0, typeof(GUIText), typeof(AudioSource), typeof(AudioSource), typeof(AudioSource), typeof(CountdownScript));
 				Make("Score", null, 0, 0, typeof(GUIText), typeof(GameScoreScript));
 				Make("Level", null, 0, 0, typeof(GUIText), typeof(LevelScript));
 				Make("Debug", null, 0, 0, typeof(GUIText), typeof(DebugScript));
 				Make("Background", null, 0, 0, typeof(Renderer), typeof(BackgroundCamera));
 				Make("Spawn", null, 0, 0, typeof(SpawnScript));
-				var preso = Make("Preso", null, -6, 0, typeof(Renderer), typeof(BoxCollider2D), typeof(Rigidbody2D), typeof(Animator), typeof(AudioSource), typeof(AudioSource), typeof(PresoScript));
-				preso.rigidbody2D.mass = 6.5f;
-				preso.rigidbody2D.gravityScale = 2;
-				preso.GetComponent<PresoScript>().noTouchZone = tool;
 				break;
 			case 3:
 				MainCamera(typeof(GameoverCamera));

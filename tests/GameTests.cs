@@ -69,6 +69,13 @@ public class GameTests {
 	}
 
 	[Fact]
+	public void TapOnTheToolButtonInPlayOpensToolsWithoutAJump() {
+		var game = Play().Do("wait 2.5", "tap btnTool", "wait 0.5");
+		game.At("toolScreen in front");
+		Assert.False(game.Has("Preso plays sound 0"));
+	}
+
+	[Fact]
 	public void WallKillsTheRunnerTakingALifeAndAfterTheLastTheGameIsOver() {
 		var game = Play().Do("wait 4");
 		game.InOrder("Preso hidden", "Preso plays sound 1");
