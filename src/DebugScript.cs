@@ -44,8 +44,10 @@ public class DebugScript : MonoBehaviour {
 				currentFps = (int)(fpsAccumulator / fpsMeasurePeriod);
 				fpsAccumulator = 0;
 				// The next period is advanced by a fixed step rather than reset to now, so the
-				// periods do not drift.
+				// periods do not drift; once a whole period behind (a stall, or the display switched
+				// on late), it starts again from now.
 				fpsNextPeriod += fpsMeasurePeriod;
+				if (fpsNextPeriod < Time.realtimeSinceStartup) { fpsNextPeriod = Time.realtimeSinceStartup+fpsMeasurePeriod; }
 				
 				guiText.text = string.Format(fpsFormat,currentFps) + string.Format(timeScaleFormat,Time.timeScale);
 			}

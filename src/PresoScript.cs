@@ -227,8 +227,8 @@ public class PresoScript : MonoBehaviour {
 		RaycastHit2D hit = Physics2D.Raycast(orig,-Vector2.up, Mathf.Infinity, layerMask: 1 << 12);
 		float distance  = Mathf.Abs(hit.point.y - orig.y);
 		
-		// Grounded only when the hit point is at exactly the same height as the sprite's bottom
-		// edge. Any gap, however small, counts as airborne.
-		return distance == 0; 
+		// Grounded when the hit point is within a hair of the sprite's bottom edge, as a runner
+		// at rest may stand a tiny gap above the floor.
+		return distance < 0.05f; 
 	}
 }

@@ -66,6 +66,10 @@ public class GameTests {
 		Assert.NotNull(GameObject.Find("Lifex3(Clone)"));
 		game.Do("tap Preso", "wait 0.1");
 		Assert.Equal(2, game.lines.Count(l => l.EndsWith("Preso plays sound 0")));
+		// A sprite whose bottom edge stands a hair above the floor still counts as on the ground.
+		Preso.renderer.size = new Vector2(1, 0.97f);
+		game.Do("wait 1", "button Jump", "wait 0.1");
+		Assert.Equal(3, game.lines.Count(l => l.EndsWith("Preso plays sound 0")));
 	}
 
 	[Fact]
