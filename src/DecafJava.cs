@@ -92,8 +92,7 @@ public class DecafJava {
 		if(Application.platform == RuntimePlatform.Android){
 			AndroidJavaObject jc = new AndroidJavaClass("com.decaf.unityplayer.MainActivity");
 			AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject>("playWrapper");
-			bool result = jo.Call<bool>("isSignedIn");
-			return result;
+			return jo.Call<bool>("isSignedIn");
 		}
 		else{
 			return isSignedInEditor;
@@ -104,8 +103,7 @@ public class DecafJava {
 		if(Application.platform == RuntimePlatform.Android){
 			AndroidJavaObject jc = new AndroidJavaClass("com.decaf.unityplayer.MainActivity");
 			AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject>("playWrapper");
-			bool result = jo.Call<bool>("isConnecting");
-			return result;
+			return jo.Call<bool>("isConnecting");
 		}
 		else{
 			// Off Android there is never a pending sign-in.
@@ -142,9 +140,7 @@ public class DecafJava {
 		if(Application.platform == RuntimePlatform.Android){
 			AndroidJavaObject jc = new AndroidJavaClass("com.decaf.unityplayer.MainActivity");
 			AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject>("playWrapper");
-			long result = 0;
-			result = jo.Call<long>("getMaxScore");
-			return result;
+			return jo.Call<long>("getMaxScore");
 		}
 		else{
 			// Off Android, scores read 0 and ranks read "N/A", so screens that show them still get
@@ -157,8 +153,7 @@ public class DecafJava {
 		if(Application.platform == RuntimePlatform.Android){
 			AndroidJavaObject jc = new AndroidJavaClass("com.decaf.unityplayer.MainActivity");
 			AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject>("playWrapper");
-			string result = jo.Call<string>("getMaxScoreRank");
-			return result;
+			return jo.Call<string>("getMaxScoreRank");
 		}
 		else{
 			return "N/A";
@@ -169,8 +164,7 @@ public class DecafJava {
 		if(Application.platform == RuntimePlatform.Android){
 			AndroidJavaObject jc = new AndroidJavaClass("com.decaf.unityplayer.MainActivity");
 			AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject>("playWrapper");
-			long result = jo.Call<long>("getAccScore");
-			return result;
+			return jo.Call<long>("getAccScore");
 		}
 		else{
 			return 0L;
@@ -181,8 +175,7 @@ public class DecafJava {
 		if(Application.platform == RuntimePlatform.Android){
 			AndroidJavaObject jc = new AndroidJavaClass("com.decaf.unityplayer.MainActivity");
 			AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject>("playWrapper");
-			string result = jo.Call<string>("getAccScoreRank");
-			return result;
+			return jo.Call<string>("getAccScoreRank");
 		}
 		else{
 			return "N/A";
