@@ -7,6 +7,6 @@ public class GPlusConnecting : MonoBehaviour {
 
 	void Update () {
 		// The indicator is shown only while DecafJava reports a connection in progress.
-		gameObject.renderer.enabled = (DecafJava.GPisConnecting()) ? true : false;
+		gameObject.renderer.enabled = DecafJava.GPisConnecting();
 	}
 }

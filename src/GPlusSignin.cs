@@ -11,6 +11,6 @@ public class GPlusSignin : MonoBehaviour {
 		}
 		
 		// Visible only while signed out, rechecked every frame to follow sign-in state.
-		gameObject.renderer.enabled = DecafJava.GPisSignedIn()? false : true;
+		gameObject.renderer.enabled = !DecafJava.GPisSignedIn();
 	}
 }

@@ -11,6 +11,6 @@ public class GPlusSignout : MonoBehaviour {
 		}
 		
 		// Mirror of the sign-in button: visible only while signed in.
-		gameObject.renderer.enabled = DecafJava.GPisSignedIn()? true : false;
+		gameObject.renderer.enabled = DecafJava.GPisSignedIn();
 	}
 }
