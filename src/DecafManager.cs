@@ -125,10 +125,8 @@ public static class DecafManager {
 			if (go.renderer != null && !go.renderer.enabled) {
 				return false;
 			}
-			Vector2 touchPosWorld = c[i].ScreenToWorldPoint(pos);
-			Vector2 touchPos = new Vector2(touchPosWorld.x, touchPosWorld.y);
-			bool result = go.collider2D.OverlapPoint(touchPos);			
-			if (result) {
+			Vector2 touchPos = c[i].ScreenToWorldPoint(pos);
+			if (go.collider2D.OverlapPoint(touchPos)) {
 				return true;
 			}
 		}
