@@ -181,15 +181,13 @@ public class SpawnScript : MonoBehaviour {
 		// primer bloque
 		if (noBanderaLargada && posCurrent > 0 ) {
 			noBanderaLargada = false;
-			prefabRight = prefabLeft = oBloques[10];
-			Instantiate(prefabLeft, new Vector3(0-4.5f,0-0.5f,0), Quaternion.identity);
+			Instantiate(oBloques[10], new Vector3(0-4.5f,0-0.5f,0), Quaternion.identity);
 		}
 		
 		// ultimo bloque
 		if (noBanderaLlegada && posCurrent > nextLevelDelta) {
 			noBanderaLlegada = false;
-			prefabRight = prefabLeft = oBloques[11];
-			Instantiate(prefabLeft, new Vector3(nextLevelDelta+3.5f,0-0.5f,0), Quaternion.identity);
+			Instantiate(oBloques[11], new Vector3(nextLevelDelta+3.5f,0-0.5f,0), Quaternion.identity);
 		}
 		
 		ultimoBloque = tipo;
